@@ -8,21 +8,20 @@ static class Program {
             return Usage();
         }
         var service = new DOTSYellowPages { Url = args[0] };
-        var key = args[1];
         if (args[2] == "categories" && args.Length == 3) {
-            var result = service.GetAllYPCategories(key);
+            var result = service.GetAllYPCategories(args[1]);
             if (result.Error != null) {
                 return Fail(result.Error);
             }
             Array.ForEach(result.Category ?? new Category[0], Print);
         } else if (args[2] == "category" && args.Length == 4 && int.TryParse(args[3], out id)) {
-            var category = service.GetYPCategoryByID(id, key);
+            var category = service.GetYPCategoryByID(id, args[1]);
             if (category.Error != null) {
                 return Fail(category.Error);
             }
             Print(category);
         } else if (args[2] == "listings" && args.Length == 6 && int.TryParse(args[3], out id) && int.TryParse(args[5], out radius)) {
-            var result = service.GetYPListingsByCategoryID(id, args[4], radius, key);
+            var result = service.GetYPListingsByCategoryID(id, args[4], radius, args[1]);
             if (result.Error != null) {
                 return Fail(result.Error);
             }

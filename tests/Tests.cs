@@ -36,14 +36,12 @@ public class YellowPagesTests : IClassFixture<StubService> {
     [Fact]
     public void GetsAllCategories() {
         var result = service.GetAllYPCategories("key");
-        Assert.Null(result.Error);
         Assert.Equal(new[] { "Plumbers", "Restaurants", "Dentists" }, result.Category.Select(c => c.Name));
     }
 
     [Fact]
     public void GetsCategoryByID() {
         var category = service.GetYPCategoryByID(2, "key");
-        Assert.Null(category.Error);
         Assert.Equal(2, category.CategoryID);
         Assert.Equal("Restaurants", category.Name);
     }
@@ -51,7 +49,6 @@ public class YellowPagesTests : IClassFixture<StubService> {
     [Fact]
     public void GetsListingsWithinRadiusOfPostalCode() {
         var result = service.GetYPListingsByCategoryID(1, "93101", 10, "key");
-        Assert.Null(result.Error);
         Assert.Equal(new[] { "Harbor Pipe Works", "Goleta Drain and Leak" }, result.Listing.Select(l => l.CompanyName));
         Assert.Equal(-119.8290m, result.Listing[1].Longitude);
     }

@@ -83,7 +83,8 @@ namespace YellowPagesStub {
             if (error != null) {
                 return new Listings { Error = error };
             }
-            return new Listings { Listing = data.Listings.Where(l => l.Category == category.Name && Miles(place, l) <= int.Parse(arg("Radius"))).ToArray() };
+            var radius = int.Parse(arg("Radius"));
+            return new Listings { Listing = data.Listings.Where(l => l.Category == category.Name && Miles(place, l) <= radius).ToArray() };
         }
 
         static Err Fail(string number, string desc, string op) {
